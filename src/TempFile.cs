@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+
+namespace PublicExpense
+{
+    /**
+     * --------------Class TempFile---------------
+      Override処理中のファイルを保持するためのクラス
+      作成時に引数のファイルを一時ディレクトリにコピーを作成し，
+      削除時にコピーしたファイルを削除する．
+      プロパティからコピーしたファイルの場所を取得できる．
+       ------------------------------------------
+    */
+    public class TempFile : IDisposable
+    {
+        /// <summary>
+        /// ファイルパス
+        /// </summary>
+        public string path;
+
+        /// <param name="sMotoFile"></param>
+        /// <exception cref="Exception"></exception>
+        public TempFile(string sMotoFile)
+        {
+            // Stays empty when the source does not exist, so callers must check path before using
+            // it.
+            path = "";
+
+            try
+            {
+                if (File.Exists(sMotoFile))
+                {
+                    // Only the file name is kept, so two sources with the same name share one temp
+                    // copy and the later one overwrites it.
+                    path = Path.Combine(Program.TMP_DIR, Path.GetFileName(sMotoFile));
+                    File.Copy(sMotoFile, path, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Only the message is rethrown; the original exception type and stack trace are
+                // lost.
+                throw new Exception(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Dispose
+        /// </summary>
+        public void Dispose()
+        {
+            // Dispose deletes the copy by name, even if another TempFile with the same name still
+            // uses it.
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
