@@ -8,13 +8,13 @@ using Xunit;
 namespace PublicExpense.Tests
 {
     /// <summary>
-    /// ウィンドウマネージャ（openbox）：Activated イベントでのレイアウトに必要
+    /// ウィンドウマネージャ（openbox）：Activated イベントでのレイアウトに必要（既に動いていれば openbox はすぐ終了する）
     /// </summary>
     public class WindowManager : IDisposable
     {
         readonly Process wm = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false });
         public WindowManager() { Thread.Sleep(1500); }
-        public void Dispose() { wm.Kill(); }
+        public void Dispose() { if (!wm.HasExited) wm.Kill(); }
     }
 
     public class RevMsgBoxTests : IClassFixture<WindowManager>
