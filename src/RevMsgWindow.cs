@@ -36,6 +36,8 @@ namespace PublicExpense
         /// </summary>
         private void RevMsgWindow_Activated(object sender, EventArgs e)
         {
+            // 大きさは最初のアクティブ化でだけ決める（他のウィンドウから戻るたびに縮まないように）
+            this.Activated -= RevMsgWindow_Activated;
             // pnlCheck is hidden by default but its 38 px stay in the form height, so that height
             // is taken off unless ShowCheck was called.
             if (!bShowCheck)
@@ -137,6 +139,7 @@ namespace PublicExpense
             // four handled leave a blank bitmap of the picture box's size.
             pnlIcon.Visible = true;
             bShowIcon = true;
+            pictureBox1.Image?.Dispose();
             pictureBox1.Image = null;
             var rectangle = new Rectangle(0, 0, pictureBox1.Width, pictureBox1.Height);
             var bitmap = new Bitmap(rectangle.Width, rectangle.Height);
@@ -158,6 +161,7 @@ namespace PublicExpense
                     graphics.DrawIcon(SystemIcons.Question, rectangle);     // Questionアイコンを描画
                     break;
             }
+            graphics.Dispose();
 
             pictureBox1.Image = bitmap;
         }

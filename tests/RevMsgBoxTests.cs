@@ -37,6 +37,17 @@ namespace PublicExpense.Tests
             timer.Start();
         }
 
+        /// <summary>他のウィンドウに切り替えてから f に戻す</summary>
+        static void Reactivate(Form f)
+        {
+            using (var other = new Form())
+            {
+                other.Show();
+                for (int i = 0; i < 40 && Form.ActiveForm != other; i++) { other.Activate(); Thread.Sleep(50); Application.DoEvents(); }
+                for (int i = 0; i < 40 && Form.ActiveForm != f; i++) { f.Activate(); Thread.Sleep(50); Application.DoEvents(); }
+            }
+        }
+
         [Fact]
         public void Show_ReturnsPositionOfClickedButton()
         {
@@ -88,12 +99,15 @@ namespace PublicExpense.Tests
         public void Activated_LaysOutMessageButtonsAndCheck()
         {
             string sMes = "長いメッセージの表示確認です。長いメッセージの表示確認です。\n二行目\n三行目";
-            int[] iPlain = null, iCheck = null, iIcon = null;
+            int[] iPlain = null, iCheck = null, iIcon = null, iShort = null;
             void Open(Action<int[]> set) => OnOpen(f =>
             {
                 var lb = Find<Label>(f, "lbMes");
                 var pnl = Find<Panel>(f, "pnlMessage");
-                set(new[] { f.Height, f.Width - Find<Control>(f, "pnlBt4").Width - 40, pnl.Width - lb.Width - 20, pnl.Height - lb.Height - 20, lb.Left, pnl.Width / 2 - lb.Width / 2 });
+                var iSize = new[] { f.Height, f.Width - Find<Control>(f, "pnlBt4").Width - 40, pnl.Width - lb.Width - 20, pnl.Height - lb.Height - 20, lb.Left, pnl.Width / 2 - lb.Width / 2, 0 };
+                Reactivate(f);
+                iSize[6] = f.Height;
+                set(iSize);
                 return "bt4_1";
             });
             Open(i => iPlain = i);
@@ -102,6 +116,8 @@ namespace PublicExpense.Tests
             RevMsgBox.ShowWithCheck(sMes, "", 11, "a|b|c|d");
             Open(i => iIcon = i);
             RevMsgBox.Show("短い", "", 11, "a|b|c|d", RevMsgBoxIcon.Warning);
+            Open(i => iShort = i);
+            RevMsgBox.Show("短い", "", 11, "a|b|c|d");
 
             // ボタン行とメッセージが収まる
             Assert.All(new[] { iPlain, iCheck, iIcon }, i => Assert.True(i[1] >= 0 && i[2] >= 0 && i[3] >= 0));
@@ -111,6 +127,8 @@ namespace PublicExpense.Tests
             Assert.Equal(iPlain[5], iPlain[4]);
             Assert.Equal(10, iIcon[4]);
             Assert.True(iIcon[5] > 10);
+            // 他のウィンドウから戻っても縮まない
+            Assert.All(new[] { iPlain, iCheck, iIcon, iShort }, i => Assert.Equal(i[0], i[6]));
         }
     }
 }
