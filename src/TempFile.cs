@@ -30,9 +30,9 @@ namespace PublicExpense
             {
                 if (File.Exists(sMotoFile))
                 {
-                    // Only the file name is kept, so two sources with the same name share one temp
-                    // copy and the later one overwrites it.
-                    path = Path.Combine(Program.TMP_DIR, Path.GetFileName(sMotoFile));
+                    // 同じ名前の別のファイルと重ならないよう、コピーごとのフォルダに同じ名前でコピーする
+                    path = Path.Combine(Program.TMP_DIR, Guid.NewGuid().ToString("N"), Path.GetFileName(sMotoFile));
+                    Directory.CreateDirectory(Path.GetDirectoryName(path));
                     File.Copy(sMotoFile, path, true);
                 }
             }
@@ -49,11 +49,11 @@ namespace PublicExpense
         /// </summary>
         public void Dispose()
         {
-            // Dispose deletes the copy by name, even if another TempFile with the same name still
-            // uses it.
+            // コピーとそのフォルダを削除する
             if (File.Exists(path))
             {
                 File.Delete(path);
+                Directory.Delete(Path.GetDirectoryName(path), true);
             }
         }
     }

@@ -25,17 +25,18 @@ namespace PublicExpense
                 if (File.Exists(sZipFile))
                 {
                     string folder_path = Path.Combine(Program.TMP_DIR, sFolder);
+                    // この展開で作るフォルダは先に設定し、展開に失敗したら catch で消す
+                    if (!Directory.Exists(folder_path)) FolderPath = folder_path;
                     // ExtractToDirectory throws if any extracted file already exists, so leftovers
                     // in the same folder make construction fail.
                     ZipFile.ExtractToDirectory(sZipFile, folder_path, enc);
 
-                    // Set only after a successful extraction, so a failed extraction leaves
-                    // FolderPath empty and Dispose removes nothing.
                     FolderPath = Path.Combine(Program.TMP_DIR, sFolder);
                 }
             }
             catch (Exception ex)
             {
+                Dispose();
                 throw new Exception(ex.Message);
             }
         }

@@ -143,7 +143,8 @@ namespace PublicExpense.Tests
             using (var tmp = new TempFile(sSrc))
             {
                 sCopy = tmp.path;
-                Assert.Equal(Path.Combine(Program.TMP_DIR, "face.xml"), sCopy);
+                Assert.Equal("face.xml", Path.GetFileName(sCopy));
+                Assert.StartsWith(Program.TMP_DIR, sCopy);
                 Assert.Equal("内容", File.ReadAllText(sCopy));
             }
             Assert.False(File.Exists(sCopy));
