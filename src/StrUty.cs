@@ -433,7 +433,7 @@ namespace PublicExpense
             {
                 if (elem != null)
                 {
-                    rtn = elem.Value.ToString().Trim();
+                    rtn = elem.Value.Trim();
                 }
             }
             catch
@@ -456,7 +456,7 @@ namespace PublicExpense
             {
                 if (elem != null)
                 {
-                    rtn = elem.Value.ToString().Trim();
+                    rtn = elem.Value.Trim();
                 }
             }
             catch
@@ -480,7 +480,7 @@ namespace PublicExpense
             {
                 if (elem != null && elem.Count() > 0)
                 {
-                    rtn = (string)elem.First().Value.ToString().Trim();
+                    rtn = elem.First().Value.Trim();
                 }
             }
             catch
@@ -533,7 +533,7 @@ namespace PublicExpense
                 {
                     // Only the exact text "1" after trimming is true. "true", "01" and any other
                     // value are false.
-                    rtn = elem.Value.ToString().Trim() == "1" ? true : false;
+                    rtn = elem.Value.Trim() == "1";
                 }
             }
             catch
@@ -555,7 +555,7 @@ namespace PublicExpense
             {
                 if (NotEmpty(sValue))
                 {
-                    rtn = sValue.Trim() == "1" ? true : false;
+                    rtn = sValue.Trim() == "1";
                 }
             }
             catch
@@ -611,7 +611,7 @@ namespace PublicExpense
                 {
                     // A response file name is derived from the request name by replacing every
                     // "req_" in it, not only a prefix.
-                    rtn = elem.Value.ToString().Trim().Replace("req_", "res_");
+                    rtn = elem.Value.Trim().Replace("req_", "res_");
                 }
             }
             catch
@@ -995,7 +995,7 @@ namespace PublicExpense
                 // The insurer number is read from the first MedicalSubsidyInsurerNumber in the
                 // whole document, not from the element beside x. Every IncomeSegment is therefore
                 // decoded with the same table. Only its first two digits choose the table.
-                string s1 = GetValue(xdoc.Descendants("MedicalSubsidyInsurerNumber")).ToString();
+                string s1 = GetValue(xdoc.Descendants("MedicalSubsidyInsurerNumber"));
                 if (s1.Length >= 2)
                 {
                     s1 = s1.Substring(0, 2);
