@@ -78,10 +78,10 @@ namespace PublicExpense
                 // before now is deleted.
                 double spanDays = Double.Parse(days.ToString()) * -1;
                 DateTime dtDate = DateTime.Today.AddDays(spanDays);
-                DirectoryInfo fi = new DirectoryInfo(faceFldPath);
+                DirectoryInfo faceFld = new DirectoryInfo(faceFldPath);
 
                 // Subfolders are searched too, but only files are removed; emptied folders stay.
-                foreach (FileInfo fileInfoObj in fi.GetFiles("*", SearchOption.AllDirectories))
+                foreach (FileInfo fileInfoObj in faceFld.GetFiles("*", SearchOption.AllDirectories))
                 {
                     //作成日時
                     if (fileInfoObj.CreationTime <= dtDate)
@@ -91,8 +91,8 @@ namespace PublicExpense
                 }
                 // A failure deleting one file in face skips the whole res pass, because both loops
                 // share one try.
-                DirectoryInfo fi1 = new DirectoryInfo(resFldPath);
-                foreach (FileInfo fileInfoObj in fi1.GetFiles("*", SearchOption.AllDirectories))
+                DirectoryInfo resFld = new DirectoryInfo(resFldPath);
+                foreach (FileInfo fileInfoObj in resFld.GetFiles("*", SearchOption.AllDirectories))
                 {
                     //作成日時
                     if (fileInfoObj.CreationTime <= dtDate)
