@@ -31,7 +31,7 @@ namespace PublicExpense
                     // in the same folder make construction fail.
                     ZipFile.ExtractToDirectory(sZipFile, folder_path, enc);
 
-                    FolderPath = Path.Combine(Program.TMP_DIR, sFolder);
+                    FolderPath = folder_path;
                 }
             }
             catch (Exception ex)
