@@ -52,7 +52,6 @@ namespace PublicExpense
             // コピーとそのフォルダを削除する
             if (File.Exists(path))
             {
-                File.Delete(path);
                 Directory.Delete(Path.GetDirectoryName(path), true);
             }
         }
